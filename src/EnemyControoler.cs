@@ -68,6 +68,11 @@ public class EnemyControoler : MonoBehaviour
 
 
 
+    void Start()
+    {
+        SetMoveData();
+    }
+
     //*************各処理*****************************
 
     private void SetMoveData()

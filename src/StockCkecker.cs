@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine.iOS;
 
 public class StockCkecker : MonoBehaviour
 {
@@ -221,6 +222,7 @@ public class StockCkecker : MonoBehaviour
             Message[0] = "Tiny Wars";
             Message[1] = "The citizens are bringing money to give as tribute.";
         }
+        NotificationServices.ScheduleLocalNotification(new LocalNotification { alertAction = Message[0], alertBody = Message[1], fireDate = System.DateTime.Now.AddMinutes(maxTime) });
     }
 
     void ButtonEnable()

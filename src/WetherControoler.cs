@@ -8,7 +8,7 @@ public class WetherControoler : MonoBehaviour
 {
     public Material[] wetherMaterials;
     public MeshRenderer wetherMaterial;
-    public WetherObjMove wetherObjMove;
+    public AltimateObjMove wetherObjMove;
     public GameObject rainObj;
     public GameObject rainSprite;
     public GameObject fineObj;

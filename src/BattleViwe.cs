@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BattleViwe : MonoBehaviour {
+	//ヒット、回復などのエフェクト
+	public GameObject[] effect;
+}
