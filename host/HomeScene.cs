@@ -49,10 +49,10 @@ public static partial class Host {
 		deteal.levelLabel = Label("levelLabel", null);
 		deteal.hpLabel = Label("hpLabel", null);
 		deteal.goldLabel = Label("goldLabel", null);
-		deteal.weponLabel = Label("weponLabel", deteal.gameObject);
-		deteal.shieldLabel = Label("shieldLabel", deteal.gameObject);
-		deteal.teamLevelLabel = Label("teamLevelLabel", deteal.gameObject);
-		deteal.teamHpLabel = Label("teamHpLabel", deteal.gameObject);
+		deteal.weaponNameLabel = Label("weponLabel", deteal.gameObject);
+		deteal.shieldNameLabel = Label("shieldLabel", deteal.gameObject);
+		deteal.unitLevelLabel = Label("teamLevelLabel", deteal.gameObject);
+		deteal.unitHpLabel = Label("teamHpLabel", deteal.gameObject);
 		deteal.soundControoler = sound;
 
 		// power up
@@ -90,7 +90,7 @@ public static partial class Host {
 		tyutoreal.blackSmis = blackSmisWindow;
 		BlackSmisControoler blackSmis = main.AddComponent<BlackSmisControoler>();
 		blackSmis.soundControoler = sound;
-		blackSmis.arrartWindow = arrat.gameObject;
+		blackSmis.arratWindow = arrat.gameObject;
 		blackSmis.mageWindow = Obj("mageWindow", null, false);
 		blackSmis.mageText = Label("mageText", blackSmis.mageWindow);
 
@@ -138,6 +138,7 @@ public static partial class Host {
 		itemWindow.generatePlate = materialItem.generatePlate;
 		itemWindow.materialWindow = material.gameObject;
 		itemWindow.soundControoler = sound;
+		itemWindow.haveNumLabel = Label("haveNumLabel", itemWindow.gameObject);
 		ShopControoler shop = main.AddComponent<ShopControoler>();
 		shop.itemWindow = itemWindow;
 		shop.materialWindow = material;
@@ -145,7 +146,7 @@ public static partial class Host {
 		shop.soundControoler = sound;
 
 		ItemColectionWindowControoler colection = Comp<ItemColectionWindowControoler>("itemColectionWindow", null, false);
-		colection.text = Label("colectionText", colection.gameObject);
+		colection.listLabel = Label("colectionText", colection.gameObject);
 
 		// the stock
 		StockCkecker stock = Comp<StockCkecker>("stockCheker");
@@ -175,9 +176,10 @@ public static partial class Host {
 		DansionSelectController dansion = Comp<DansionSelectController>("dansionWindow", null, false);
 		dansion.gridObj = Obj("dansionGrid", dansion.gameObject);
 		dansion.gridObj.AddComponent<UIGrid>().cellHeight = 0.5f;
-		GameObject dansionPlate = Button("DansionPlate", null, "");
-		Prefab(dansionPlate);
-		dansion.generatePlate = dansionPlate;
+		dansion.generatePlate = Button("DansionPlate", null, "");
+		dansion.generatePlate.AddComponent<DansionSelectPlate>();
+		Prefab(dansion.generatePlate);
+		dansion.soundControoler = sound;
 		GameObject exDungeonList = Obj("exDungeonList", null, false);
 		Button("OpenAreanaButton", exDungeonList, Text("闘技場", "Arena"));
 		Button("OpenMaterialDungeonButton", exDungeonList, Text("採掘場", "Mine"));
@@ -186,7 +188,7 @@ public static partial class Host {
 		SocialController social = Comp<SocialController>("socialWindow", null, false);
 		social.text = Label("socialText", social.gameObject);
 		social.rankingWindow = Obj("rankingWindow", null, false);
-		social.leaderBoradControoler = leaderBoard;
+		social.soundControoler = sound;
 
 		CassleControoler cassle = Comp<CassleControoler>("cassle");
 		cassle.rankingWindow = Obj("cassleRankingWindow", null, false);
@@ -222,6 +224,5 @@ public static partial class Host {
 		mc.blackSmisWindow = blackSmisWindow;
 		mc.powerUpWindow = powerUp.gameObject;
 		tyutoreal.mainControoler = mc;
-		yesNo.mainControoler = mc;
 	}
 }
