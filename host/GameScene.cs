@@ -89,7 +89,7 @@ public static partial class Host {
 		cristalObj.hideEff = battleView.effect[3];
 		Box(cristal, 0.3f, true);
 		Prefab(cristal);
-		int[,] enemies = {{0, 0, 0, 100}, {2, 1, 80, 200}, {5, 0, -80, 220}, {9, 2, 50, 300}, {14, 4, -50, 150}, {12, 3, 0, 600}};
+		int[,] enemies = {{0, 0, 0, 100}, {2, 1, 80, 200}, {5, 0, -80, 220}, {9, 2, 50, 300}, {14, 4, -50, 150}, {12, 3, 0, 1100}};
 		for(int i = 0; i < enemies.GetLength(0); i++){
 			GameObject e = Obj("enemy" + i);
 			e.transform.position = new Vector3(enemies[i, 2] * 0.01f, enemies[i, 3] * 0.01f, 0);
@@ -100,7 +100,7 @@ public static partial class Host {
 			c.enemyID = enemies[i, 1];
 			c.bossFlg = enemies[i, 1] == 3;
 			c.bulletGrupe = enemyShot;
-			c.shotInterval = 2.0f;
+			c.shotInterval = 3.0f;
 			c.torejyarBoxPrefab = box;
 			c.cristalPrefab = cristal;
 			EnemyControoler ec = e.AddComponent<EnemyControoler>();
