@@ -26,7 +26,7 @@ public static partial class Host {
 		tyutoreal.soundControoler = sound;
 		tyutoreal.buttonColor = Colors(2);
 		string[] menu = {"OpenTeamWindow", "OpenDansionWindow", "LevelUPButton", "OpenSellItemWindow", "OpenHelpWindow", "OpenOptionWindow"};
-		GameObject menuRoot = Obj("menuButtons");
+		GameObject menuRoot = Obj("menuButtons", main);
 		tyutoreal.menuButton = new UIButton[menu.Length];
 		tyutoreal.menuButtonLabel = new UILabel[menu.Length];
 		for(int i = 0; i < menu.Length; i++){
@@ -49,10 +49,10 @@ public static partial class Host {
 		deteal.levelLabel = Label("levelLabel", null);
 		deteal.hpLabel = Label("hpLabel", null);
 		deteal.goldLabel = Label("goldLabel", null);
-		deteal.weaponNameLabel = Label("weponLabel", deteal.gameObject);
-		deteal.shieldNameLabel = Label("shieldLabel", deteal.gameObject);
-		deteal.unitLevelLabel = Label("teamLevelLabel", deteal.gameObject);
-		deteal.unitHpLabel = Label("teamHpLabel", deteal.gameObject);
+		deteal.weaponNameLabel = Label("weaponNameLabel", deteal.gameObject);
+		deteal.shieldNameLabel = Label("shieldNameLabel", deteal.gameObject);
+		deteal.unitLevelLabel = Label("unitLevelLabel", deteal.gameObject);
+		deteal.unitHpLabel = Label("unitHpLabel", deteal.gameObject);
 		deteal.soundControoler = sound;
 
 		// power up
@@ -150,7 +150,7 @@ public static partial class Host {
 
 		// the stock
 		StockCkecker stock = Comp<StockCkecker>("stockCheker");
-		stock.stockWindow = Obj("stockWindow", null, false);
+		stock.stockWindow = Obj("stockWindow", stock.gameObject, false);
 		stock.torejyarBox = new GameObject[4];
 		for(int i = 0; i < stock.torejyarBox.Length; i++){
 			stock.torejyarBox[i] = TorejyarBoxSpriteObj("stockBox" + i, stock.stockWindow, true);

@@ -41,7 +41,7 @@ public static partial class Host {
 		try {
 			switch(w[0]){
 			case "tap":
-				Find(w[1]).SendMessage(w[2]);
+				Tap(Find(w[1]), w[2]);
 				Engine.Frame();
 				break;
 			case "wait":
@@ -78,7 +78,36 @@ public static partial class Host {
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
+	/// <summary>
+	/// A button press: nothing while the button is disabled, else the method runs on the first of
+	/// the object and its parents that has it, as a button's target would.
+	/// </summary>
+	static void Tap (GameObject go, string method) {
+		UIButton button = go.GetComponent<UIButton>();
+		if(button != null && !button.enabled){
+			return;
+		}
+		for(Transform t = go.transform; t != null; t = t.parent){
+			foreach(Component c in t.gameObject.GetComponents<Component>()){
+				if(c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance) != null){
+					t.gameObject.SendMessage(method);
+					return;
+				}
+			}
+		}
+		throw new ArgumentException(go.name + " has no " + method);
+	}
+
 	static GameObject Find (string name) {
+		if(name.Contains("/")){
+			string child = name.Substring(name.IndexOf('/') + 1);
+			foreach(Transform t in Find(name.Substring(0, name.IndexOf('/'))).GetComponentsInChildren<Transform>()){
+				if(t.name == child){
+					return t.gameObject;
+				}
+			}
+			throw new ArgumentException("no child named " + child);
+		}
 		int n = 1;
 		if(name.Contains("#")){
 			n = int.Parse(name.Substring(name.IndexOf('#') + 1));
