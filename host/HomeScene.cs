@@ -91,8 +91,10 @@ public static partial class Host {
 		BlackSmisControoler blackSmis = main.AddComponent<BlackSmisControoler>();
 		blackSmis.soundControoler = sound;
 		blackSmis.arratWindow = arrat.gameObject;
-		blackSmis.mageWindow = Obj("mageWindow", null, false);
+		blackSmis.mageWindow = Obj("mageWindow", main, false);
 		blackSmis.mageText = Label("mageText", blackSmis.mageWindow);
+		Button("mageYes", blackSmis.mageWindow, "YES");
+		Button("mageNo", blackSmis.mageWindow, "NO");
 
 		MaterialItemWindowControoler materialItem = Comp<MaterialItemWindowControoler>("materialItemWindow", null, false);
 		materialItem.gridObj = Obj("itemGrid", materialItem.gameObject);
