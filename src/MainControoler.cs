@@ -152,11 +152,16 @@ public class MainControoler : MonoBehaviour {
 			mikoObj[2].SetActive(true);
 		}
 		
-		// Every dungeon-mode flag is cleared on return to the menu, so the next dungeon entered
-		// does not inherit the mode of the last one.
+		// Every dungeon-mode flag and the last run's gains are cleared on return to the menu, so
+		// the next dungeon entered does not inherit the mode or the gold of the last one.
 		GlobalParam.materialDansionFlg = false;
 		GlobalParam.areanaFlg = false;
 		GlobalParam.altimateDansionFlg = false;
+		GlobalParam.getGold = 0;
+		GlobalParam.getTorejyarBox1 = 0;
+		GlobalParam.getTorejyarBox2 = 0;
+		GlobalParam.getTorejyarBox3 = 0;
+		GlobalParam.torejyarLevel = 0;
 		
 	}
 	
