@@ -39,8 +39,8 @@ public class GameControoler : MonoBehaviour {
 
 	void GameClear () {
 		GlobalParam.nextStep = GlobalParam.STEP.GAMECLEAR;
-		if(PlayerPrefs.GetInt("ClearDansion") < GlobalParam.missionID){
-			PlayerPrefs.SetInt("ClearDansion", GlobalParam.missionID);
+		if(PlayerPrefs.GetInt("ClearDansion") < GlobalParam.missionID + 1){
+			PlayerPrefs.SetInt("ClearDansion", GlobalParam.missionID + 1);
 			PlayerPrefs.Save();
 		}
 		if(PlayerPrefs.GetInt("TrainingTyutorealFlg2") == 0){

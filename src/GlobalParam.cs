@@ -40,8 +40,8 @@ public static class GlobalParam {
 	public static int allSellGold = 0;
 
 	//ダンジョン
-	public static int StartMissionID = 1;
-	public static int missionID = 1;
+	public static int StartMissionID = 0;
+	public static int missionID = 0;
 	public static int maxMissonNum = 300;
 	public static int areaBetweem = 10;
 	public static bool areanaFlg = false;
