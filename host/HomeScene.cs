@@ -122,6 +122,8 @@ public static partial class Host {
 		material.noSkillLabel.AddComponent<UILabel>().text = Text("マテリアルがありません", "No materials");
 		material.haveSkillNum = Label("haveSkillNum", material.gameObject);
 		material.sortText = Label("materialSortText", material.gameObject);
+		// the rows' spacing that MaterialPlate recycles with, so a moved row keeps the list's order
+		material.margin = 0.437f;
 		material.shopSortText = Label("shopSortText", material.gameObject);
 		material.soundController = sound;
 		material.bloackSmisControoler = blackSmis;

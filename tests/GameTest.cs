@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +12,11 @@ using Xunit;
 /// </summary>
 public abstract class GameTest {
 
+	// GlobalParam as it starts. TypeInitializer.Invoke does not run the initializers again on
+	// .NET 10, so each test restores these values instead.
+	static readonly FieldInfo[] globals = typeof(GlobalParam).GetFields(BindingFlags.Public | BindingFlags.Static);
+	static readonly object[] initial = globals.Select(f => f.GetValue(null)).ToArray();
+
 	static GameTest () {
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
 	}
@@ -17,7 +24,9 @@ public abstract class GameTest {
 	protected GameTest () {
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
-		typeof(GlobalParam).TypeInitializer.Invoke(null, null);
+		for(int i = 0; i < globals.Length; i++){
+			globals[i].SetValue(null, initial[i] is Array a ? a.Clone() : initial[i]);
+		}
 		GlobalParam.langage = 1;
 	}
 
