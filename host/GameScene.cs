@@ -58,8 +58,8 @@ public static partial class Host {
 		camera.AddComponent<CameraMove>().player = player.transform;
 
 		// walls, the fall zone, the spike and the stairs
-		Box(Wall("sideWall0", -1.75f, 0, "side"), 0, false).size = new Vector3(0.2f, 20, 1);
-		Box(Wall("sideWall1", 1.75f, 0, "side"), 0, false).size = new Vector3(0.2f, 20, 1);
+		Box(Wall("sideWall0", -1.7f, 0, "side"), 0, false).size = new Vector3(0.2f, 20, 1);
+		Box(Wall("sideWall1", 1.7f, 0, "side"), 0, false).size = new Vector3(0.2f, 20, 1);
 		Box(Wall("topWall", 0, 4.5f, "Untagged"), 0, false).size = new Vector3(3.5f, 0.2f, 1);
 		GameObject fall = Wall("fallZone", -1.0f, 1.5f, "Untagged");
 		fall.layer = 13;

@@ -313,7 +313,9 @@ namespace UnityEngine {
 				else if (frame >= co.minFrame && now >= co.due - Eps) Step (co);
 			}
 			coroutines.RemoveAll (c => c.stopped);
-			// (4) physics
+			// (4) physics; as in Unity, what this frame made has started before its first contact
+			foreach (MonoBehaviour b in Behaviours ())
+				if (Runnable (b) && !b.started) { b.started = true; Send (b, "Start"); }
 			Physics ();
 			// (5) destroys that are due
 			foreach (KeyValuePair<Object, double> p in pendingDestroy.ToArray ())
