@@ -41,8 +41,6 @@ public class MainControoler : MonoBehaviour {
 	
 	void Awake () {
 		
-		PlayerPrefs.SetString("HaveGold",999999999.ToString());
-		
 		// Every language other than Japanese switches the game to language 1, which the sort
 		// labels treat as English; Japanese keeps the default of 0.
 		Application.targetFrameRate = 60;

@@ -69,10 +69,9 @@ public class HomeRuleTests : GameTest {
 	[Fact]
 	public void LevelUpShortOfGoldShowsNotice4AndKeepsTheLevel () {
 		Later();
-		GlobalParam.haveGold = 99;
 		Assert.Contains("arratText: You don't have enough gold.", Run("tap MainControoler LevelUPButton", "tap yesNoWindow YesButton"));
 		Assert.Equal(1, PlayerPrefs.GetInt("unitLevel0"));
-		Assert.Equal(99, GlobalParam.haveGold);
+		Assert.Equal(0, GlobalParam.haveGold);
 	}
 
 	[Fact]

@@ -31,8 +31,11 @@ public class HomeTests : GameTest {
 
 	[Fact]
 	public void Job01_LaterLaunchShowsStatsScoreAndTheSocialWindowOnce () {
-		string s = Later("ClearDansion=11", "BestScore=42");
+		Save("ClearDansion=11", "BestScore=42");
+		PlayerPrefs.SetString("HaveGold", "4321");
+		string s = Launch();
 		Assert.Contains("levelLabel: Lv.1", s);
+		Assert.Contains("goldLabel: 4,321G", s);
 		Assert.Contains("bestScoreLavel: 42", s);
 		Assert.Contains("socialText: You have cleared [ffcc00]11[-] floors!", s);
 		Assert.DoesNotContain("socialText", Run("load Home"));
@@ -133,7 +136,6 @@ public class HomeTests : GameTest {
 		GetState.AddItemData(1);
 		GetState.AddMaterialData(0, 0);
 		Launch();
-		GlobalParam.haveGold = 0;
 		Assert.Contains("Sell  [ffcc00]120G[-]", Run("tap MainControoler OpenSellItemWindow"));
 		Run("tap ItemPlate0 DisideButton");
 		Assert.Equal("120", PlayerPrefs.GetString("HaveGold"));
@@ -150,8 +152,9 @@ public class HomeTests : GameTest {
 
 	[Fact]
 	public void Job12_LevelUpPaysTheCostAndRaisesTheLevel () {
-		Later();
-		GlobalParam.haveGold = 1000;
+		Save();
+		PlayerPrefs.SetString("HaveGold", "1000");
+		Launch();
 		Assert.Contains("yesNoText: Level up for [ffcc00]100G[-]?", Run("tap MainControoler LevelUPButton"));
 		string s = Run("tap yesNoWindow YesButton");
 		Assert.Contains("levelLabel: Lv.2", s);
@@ -252,7 +255,6 @@ public class HomeTests : GameTest {
 	public void Job21_StockPaysGoldOpensChestsAndSchedulesTheNotification () {
 		Later("TrainingTyutorealFlg3");
 		HomeRuleTests.Ago(90);
-		GlobalParam.haveGold = 0;
 		Assert.Contains("getGoldLAbel: 500G", Run("tap stockCheker ShowGetSomething"));
 		Assert.Contains("> notification The citizens are bringing money", Run("tap stockCheker GetStockItems"));
 		string s = Run("wait 2");

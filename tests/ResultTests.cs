@@ -5,11 +5,12 @@ using Xunit;
 public class ResultTests : GameTest {
 
 	static string Result (int gold, int box1, int box2, int box3, string mode = "") {
+		HomeTests.Save();
+		PlayerPrefs.SetString("HaveGold", "1000");
 		Launch();
 		GlobalParam.areanaFlg = mode == "arena";
 		GlobalParam.materialDansionFlg = mode == "mine";
 		GlobalParam.altimateDansionFlg = mode == "ultimate";
-		GlobalParam.haveGold = 1000;
 		GlobalParam.getGold = gold;
 		GlobalParam.getTorejyarBox1 = box1;
 		GlobalParam.getTorejyarBox2 = box2;
@@ -38,7 +39,9 @@ public class ResultTests : GameTest {
 		Run(Engine.Find("SPItemPlate").activeSelf ? "tap ResultControoler CloseSPItemPlate" : "tap buttonObj DisideButton");
 		Assert.False(GlobalParam.WindowOpenFlg);
 		Assert.Contains("> sound se0", Run("tap ResultControoler BackToHome"));
-		Assert.Contains("== Home ==", Run("wait 1.3"));
+		string home = Run("wait 1.3");
+		Assert.Contains("== Home ==", home);
+		Assert.Contains("goldLabel: 1,250G", home);
 	}
 
 	[Fact] // job 24
