@@ -184,7 +184,7 @@ public static partial class Host {
 		dansion.generatePlate.AddComponent<DansionSelectPlate>();
 		Prefab(dansion.generatePlate);
 		dansion.soundControoler = sound;
-		GameObject exDungeonList = Obj("exDungeonList", null, false);
+		GameObject exDungeonList = Obj("exDungeonList", main, false);
 		Button("OpenAreanaButton", exDungeonList, Text("闘技場", "Arena"));
 		Button("OpenMaterialDungeonButton", exDungeonList, Text("採掘場", "Mine"));
 		Button("OpenAltimateDungenWindow", exDungeonList, Text("アルティメット", "Ultimate"));

@@ -84,7 +84,7 @@ public static partial class Host {
 	/// </summary>
 	static void Tap (GameObject go, string method) {
 		UIButton button = go.GetComponent<UIButton>();
-		if(button != null && !button.enabled){
+		if(!go.activeInHierarchy || button != null && !button.enabled){
 			return;
 		}
 		for(Transform t = go.transform; t != null; t = t.parent){

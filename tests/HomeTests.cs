@@ -172,16 +172,16 @@ public class HomeTests : GameTest {
 
 	[Fact]
 	public void Job14_ArenaAsksAndLoadsTheGameInArenaMode () {
-		Later("TrainingTyutorealFlg5");
-		Assert.Contains("yesNoText: Enter the arena?", Run("tap MainControoler OpenAreanaButton"));
+		Later("WarpGateOpen", "TrainingTyutorealFlg4", "TrainingTyutorealFlg5");
+		Assert.Contains("yesNoText: Enter the arena?", Run("tap MainControoler OpenWarpButton", "tap OpenAreanaButton OpenAreanaButton"));
 		Assert.Contains("== Game ==", Run("tap yesNoWindow YesButton"));
 		Assert.True(GlobalParam.areanaFlg);
 	}
 
 	[Fact]
 	public void Job15_MineShowsTutorial7ThenAsksAndLoadsTheGame () {
-		Later("BlackSmisOpen");
-		Assert.Contains("tyutorealTitle: About the mine", Run("tap MainControoler OpenMaterialDungeonButton", "wait 1"));
+		Later("WarpGateOpen", "TrainingTyutorealFlg4", "BlackSmisOpen");
+		Assert.Contains("tyutorealTitle: About the mine", Run("tap MainControoler OpenWarpButton", "tap OpenMaterialDungeonButton OpenMaterialDungeonButton", "wait 1"));
 		string s = "";
 		for(int i = 0; i < 6; i++){
 			s = Run("tap tyutorealWindow TyutorealButton");
@@ -193,10 +193,10 @@ public class HomeTests : GameTest {
 
 	[Fact]
 	public void Job16_UltimateDungeonIsRefusedUntilOpenThenLoads () {
-		Later("TrainingTyutorealFlg8");
-		Assert.Contains("reach floor 120", Run("tap MainControoler OpenAltimateDungenWindow"));
+		Later("WarpGateOpen", "TrainingTyutorealFlg4", "TrainingTyutorealFlg8");
+		Assert.Contains("reach floor 120", Run("tap MainControoler OpenWarpButton", "tap OpenAltimateDungenWindow OpenAltimateDungenWindow"));
 		PlayerPrefs.SetInt("OpenAltimataDungeon", 1);
-		Assert.Contains("yesNoText: Enter the Ultimate Dungeon?", Run("tap arrartWindow CloseWindow", "tap MainControoler OpenAltimateDungenWindow"));
+		Assert.Contains("yesNoText: Enter the Ultimate Dungeon?", Run("tap arrartWindow CloseWindow", "tap OpenAltimateDungenWindow OpenAltimateDungenWindow"));
 		Assert.Contains("== Game ==", Run("tap yesNoWindow YesButton"));
 		Assert.True(GlobalParam.altimateDansionFlg);
 	}
@@ -281,8 +281,8 @@ public class HomeTests : GameTest {
 
 	[Fact]
 	public void Job23_MenuLockDisablesEveryMenuButton () {
-		Later();
-		Run("tap tyutorealWindow AnenableMenuButton");
+		Later("TrainingTyutorealFlg0=0");
+		Run("wait 3.6", "tap tyutorealWindow AnenableMenuButton");
 		TyutorealWindow t = Get<TyutorealWindow>("tyutorealWindow");
 		Assert.All(t.menuButton, b => Assert.False(b.enabled));
 		Assert.All(t.menuButtonLabel, l => Assert.Equal(t.buttonColor[1], l.color));

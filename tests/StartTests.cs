@@ -12,4 +12,14 @@ public class StartTests : GameTest {
 		screen = Run("load Home");
 		Assert.Contains("levelLabel: Lv.1", screen);
 	}
+
+	[Fact]
+	public void TapOnAHiddenWindowsButtonChangesNothing () {
+		HomeTests.Save();
+		PlayerPrefs.SetString("HaveGold", "1000");
+		Launch();
+		Run("tap MainControoler LevelUPButton", "tap yesNoWindow NoButton", "tap yesNoWindow YesButton");
+		Assert.Equal(1, PlayerPrefs.GetInt("unitLevel0"));
+		Assert.Equal("1000", PlayerPrefs.GetString("HaveGold"));
+	}
 }
