@@ -14,6 +14,7 @@ public class UnitDetealWindow : MonoBehaviour {
 	public SoundController soundControoler;
 
 	public void ShowStatsu(){
+		GetState.GetPlayerStatsu();
 		levelLabel.text = "Lv." + PlayerPrefs.GetInt("unitLevel0");
 		hpLabel.text = "HP " + GlobalParam.PlayerMaxHP;
 		goldLabel.text = GlobalParam.haveGold.ToString("N0") + "G";

@@ -109,9 +109,11 @@ public class YesNoWindowControoler : MonoBehaviour {
 		case 10:
 		case 11:
 		case 12:
-			GlobalParam.MainWindowOpenFlg = true;
-			powerUpWindow.SetActive(true);
-			powerUpWindow.GetComponent<PowerUpWindow>().DoPoweUp(type - 9);
+			if(value1 > 0){
+				GlobalParam.MainWindowOpenFlg = true;
+				powerUpWindow.SetActive(true);
+				powerUpWindow.GetComponent<PowerUpWindow>().DoPoweUp(type - 9);
+			}
 			break;
 		}
 	}
@@ -127,9 +129,11 @@ public class YesNoWindowControoler : MonoBehaviour {
 		case 10:
 		case 11:
 		case 12:
-			GlobalParam.MainWindowOpenFlg = true;
-			powerUpWindow.SetActive(true);
-			powerUpWindow.GetComponent<PowerUpWindow>().InstancePlate();
+			if(value1 > 0){
+				GlobalParam.MainWindowOpenFlg = true;
+				powerUpWindow.SetActive(true);
+				powerUpWindow.GetComponent<PowerUpWindow>().InstancePlate();
+			}
 			break;
 		}
 	}

@@ -110,7 +110,11 @@ public class HomeTests : GameTest {
 	[Fact]
 	public void Job08_DungeonChangeAsksYesNo9 () {
 		Later();
+		PlayerPrefs.SetInt("HaveStar", 60);
 		Assert.Contains("yesNoText: Use [ffcc00]x0[-] power stars for Potential Awakens?", Run("tap MainControoler OpenDansionChangeWindow"));
+		Run("tap yesNoWindow YesButton");
+		Assert.Equal(60, PlayerPrefs.GetInt("HaveStar"));
+		Assert.False(PlayerPrefs.HasKey("PowerUpLevel0") || On("powerUpWindow") || GlobalParam.MainWindowOpenFlg);
 	}
 
 	[Fact]
@@ -241,13 +245,13 @@ public class HomeTests : GameTest {
 	public void Job20_PowerUpSpendsStarsAndShowsTheNextLevel () {
 		Later("OpenAltimataDungeon", "TrainingTyutorealFlg9", "HaveStar=60");
 		string s = Run("tap MainControoler OpenPowerUPWindow");
-		Assert.Contains("plateTitle0: Potential Awakens Lv.1", s);
-		Assert.Contains("starNum0: x50", s);
-		Assert.Contains("yesNoText: Use [ffcc00]x50[-]", Run("tap powerUpWindow PowerUpButton0"));
+		Assert.Contains("plateTitle2: Vitality Awakens Lv.1", s);
+		Assert.Contains("starNum2: x50", s);
+		Assert.Contains("yesNoText: Use [ffcc00]x50[-]", Run("tap powerUpWindow PowerUpButton2"));
 		s = Run("tap yesNoWindow YesButton", "wait 2");
-		Assert.Contains("plateTitle0: Potential Awakens Lv.2", s);
+		Assert.Contains("plateTitle2: Vitality Awakens Lv.2", s);
 		Assert.Contains("haveStartNum: x10", s);
-		Run("tap MainControoler ClosePowerWindow");
+		Assert.Contains("hpLabel: HP 105", Run("tap MainControoler ClosePowerWindow"));
 		Assert.False(On("powerUpWindow") || GlobalParam.MainWindowOpenFlg);
 	}
 
