@@ -48,6 +48,7 @@ public static partial class Host {
 		scorp.target = player.transform;
 		scorp.childorennObj = body.transform;
 		scorp.slowMode = Obj("slowMode", null, false);
+		scorp.speed = new Vector2(0.02f, 0.02f);
 		ColliderCheck check = body.AddComponent<ColliderCheck>();
 		check.charactorControoler = chara;
 		check.scorpControoler = scorp;

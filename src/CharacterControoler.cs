@@ -27,7 +27,8 @@ public class CharacterControoler : MonoBehaviour {
 
 	void Start () {
 		if(playerFlg){
-			HP = GlobalParam.PlayerMaxHP;
+			//次のフロアはHPを引き継ぐ（0は全快）
+			HP = GlobalParam.PlayerHP > 0 ? GlobalParam.PlayerHP : GlobalParam.PlayerMaxHP;
 		}else{
 			HP = EnemyData.EnemyDatas[enemyID,0];
 			GlobalParam.enemyAliveNum++;
@@ -83,6 +84,9 @@ public class CharacterControoler : MonoBehaviour {
 			HP = 0;
 			DeadDo();
 		}
+		if(playerFlg){
+			GlobalParam.PlayerHP = HP;
+		}
 	}
 
 	public void HpHeal(int n){
@@ -90,6 +94,7 @@ public class CharacterControoler : MonoBehaviour {
 		if(HP > GlobalParam.PlayerMaxHP){
 			HP = GlobalParam.PlayerMaxHP;
 		}
+		GlobalParam.PlayerHP = HP;
 	}
 
 	public void DeadDo(){
@@ -110,8 +115,8 @@ public class CharacterControoler : MonoBehaviour {
 			GlobalParam.enemyAliveNum--;
 			GlobalParam.getGold += EnemyData.EnemyDatas[enemyID,1];
 			GlobalParam.torejyarLevel++;
-			//倒すほど宝箱が出やすい（アルティメットダンジョンは宝箱なし）
-			if(!GlobalParam.altimateDansionFlg && Random.Range(0, 100) < GlobalParam.torejyarLevel * 5 + GlobalParam.wetherDropBunas){
+			//倒すほど宝箱が出やすい
+			if(Random.Range(0, 100) < GlobalParam.torejyarLevel * 5 + GlobalParam.wetherDropBunas){
 				DropTorejyar();
 			}
 			if(bossFlg && GlobalParam.bossBattleFlg){
@@ -140,6 +145,6 @@ public class CharacterControoler : MonoBehaviour {
 
 	public void DropDead(GameObject other){
 		GetComponent<ScorpController>().DropDead(other);
-		DeadDo();
+		Invoke("DeadDo", 0.2f);
 	}
 }

@@ -15,7 +15,7 @@ public class GameControoler : MonoBehaviour {
 
 	void Start () {
 		GlobalParam.nowStep = GlobalParam.STEP.START;
-		GlobalParam.distance = distance;
+		GlobalParam.distance = GlobalParam.finalDistance;
 		GlobalParam.bossBattleFlg = false;
 		if(PlayerPrefs.GetInt("TrainingTyutorealFlg1") == 0){
 			tyutorealWindow.SetActive(true);
@@ -27,6 +27,10 @@ public class GameControoler : MonoBehaviour {
 	}
 
 	void Update () {
+		//GAMEになってからスクロール開始
+		if(GlobalParam.nowStep != GlobalParam.STEP.GAME && GlobalParam.nextStep == GlobalParam.STEP.GAME){
+			GlobalParam.distance = distance;
+		}
 		GlobalParam.nowStep = GlobalParam.nextStep;
 		if(GlobalParam.nowStep == GlobalParam.STEP.GAME){
 			GlobalParam.distance -= GlobalParam.nomalMoveSpeed * Time.deltaTime;

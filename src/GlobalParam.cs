@@ -36,6 +36,7 @@ public static class GlobalParam {
 	//プレイヤー
 	public static long haveGold = 0;
 	public static int PlayerMaxHP = 100;
+	public static int PlayerHP = 0;
 	public static int PlayerShotBaseID = 0;
 	public static int allSellGold = 0;
 

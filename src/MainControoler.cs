@@ -150,8 +150,8 @@ public class MainControoler : MonoBehaviour {
 			mikoObj[2].SetActive(true);
 		}
 		
-		// Every dungeon-mode flag and the last run's gains are cleared on return to the menu, so
-		// the next dungeon entered does not inherit the mode or the gold of the last one.
+		// Every dungeon-mode flag, the last run's gains and the player's HP are cleared on return
+		// to the menu, so the next dungeon entered does not inherit the mode, gold or HP of the last one.
 		GlobalParam.materialDansionFlg = false;
 		GlobalParam.areanaFlg = false;
 		GlobalParam.altimateDansionFlg = false;
@@ -160,6 +160,7 @@ public class MainControoler : MonoBehaviour {
 		GlobalParam.getTorejyarBox2 = 0;
 		GlobalParam.getTorejyarBox3 = 0;
 		GlobalParam.torejyarLevel = 0;
+		GlobalParam.PlayerHP = 0;
 		
 	}
 	

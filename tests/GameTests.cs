@@ -33,7 +33,9 @@ public class GameTests : GameTest {
 		Launch();
 		Assert.Contains("tyutorealTitle: Tutorial 1", Run("load Game"));
 		Assert.Equal(GlobalParam.STEP.TYUTOREAL, GlobalParam.nowStep);
+		float y = T("background").position.y;
 		Run("wait 1");
+		Assert.Equal(y, T("background").position.y);
 		for(int i = 0; i < 7; i++){
 			Run("tap tyutorealWindow TyutorealButton");
 		}
@@ -61,13 +63,20 @@ public class GameTests : GameTest {
 		PlayerPrefs.SetInt("TrainingTyutorealFlg2", 1);
 		Run("wait 0.05");
 		GlobalParam.distance = 0;
+		Put("player", T("spike").position);
+		Run("wait 0.05");
+		GlobalParam.distance = 0;
 		Assert.Contains("yesNoText: Go on to floor [ffcc00]2[-]?", Run("wait 0.05"));
 		Assert.Contains("== Game ==", Run("tap yesNoWindow YesButton"));
 		Assert.Equal(1, GlobalParam.missionID);
 		Run("wait 0.05");
+		Assert.Equal(85, Player.HP);
 		GlobalParam.distance = 0;
 		Assert.Contains("yesNoText: Go on to floor [ffcc00]3[-]?", Run("wait 0.05"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ClearDansion"));
+		// a dungeon entered from Home starts at full HP
+		Run("load Home", "load Game");
+		Assert.Equal(100, Player.HP);
 	}
 
 	[Fact] // job 26
@@ -89,8 +98,12 @@ public class GameTests : GameTest {
 		Assert.Equal(new Vector2(1.5f, GlobalParam.maxY), (Vector2)p.position);
 		Assert.Equal(p.position, T("playerBody").position);
 		GlobalParam.getGold = 50;
-		Put("player", T("fallZone").position);
-		Assert.Contains("== Result ==", Run("wait 0.05"));
+		Put("player", T("fallZone").position + new Vector3(0.2f, 0, 0));
+		Run("wait 0.02");
+		float x = p.position.x;
+		Assert.Contains("== Game ==", Run("wait 0.02"));
+		Assert.True(p.position.x < x);
+		Assert.Contains("== Result ==", Run("wait 0.3"));
 		Assert.Equal(0, GlobalParam.getGold);
 	}
 
@@ -277,7 +290,7 @@ public class GameTests : GameTest {
 		// what the arena keeps goes on to the result's 1%
 		GlobalParam.getGold = 500;
 		Put("player", T("fallZone").position);
-		Assert.Contains("== Result ==", Run("wait 0.05"));
+		Assert.Contains("== Result ==", Run("wait 0.3"));
 		Assert.Equal(5, GlobalParam.getGold);
 		Assert.Equal(1, GlobalParam.getTorejyarBox3);
 	}
@@ -340,6 +353,24 @@ public class GameTests : GameTest {
 		Assert.True(cristal.torejyarBoxMoveFlg);
 		Run("wait 0.5");
 		Assert.True(cristal == null);
+	}
+
+	[Fact] // job 24: the ultimate dungeon's chests become stars
+	public void AnUltimateEnemyDropsAChestThatTheResultTurnsIntoAStar () {
+		Floor();
+		GlobalParam.altimateDansionFlg = true;
+		GlobalParam.torejyarLevel = 20;
+		Get<EnemyControoler>("enemy0").moveSpeed = 0;
+		Put("enemy0", new Vector3(0, 0.5f, 0));
+		Run("wait 0.05");
+		Get<CharacterControoler>("enemy0").HP = 5;
+		Run("wait 1.5");
+		TorejyarBox box = Get<TorejyarBox>("TorejyarBox(Clone)");
+		box.dropRearity = 0;
+		Put("player", box.transform.position);
+		Run("wait 0.05", "load Result", "wait 2");
+		Assert.Equal(1, PlayerPrefs.GetInt("HaveStar"));
+		Assert.NotNull(Engine.Find("Star(Clone)"));
 	}
 
 	[Fact] // job 33
