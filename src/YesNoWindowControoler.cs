@@ -88,7 +88,6 @@ public class YesNoWindowControoler : MonoBehaviour {
 				GlobalParam.haveGold -= cost;
 				PlayerPrefs.SetString("HaveGold",GlobalParam.haveGold.ToString());
 				PlayerPrefs.SetInt("unitLevel0",level + 1);
-				GetState.GetPlayerStatsu();
 				unitDetealWindow.ShowStatsu();
 				soundControoler.SoundPlay(5);
 			}
