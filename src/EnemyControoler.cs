@@ -759,7 +759,7 @@ public class EnemyControoler : MonoBehaviour
         else if (other.gameObject.layer == 13)
         {
             //最小位置以下に行ったら変更                       //画面外に出たら消す
-            if (EnemyData.EnemyDatas[GetComponent<CharacterControoler>().enemyID, 18] != 1)
+            if (!dropFlg && EnemyData.EnemyDatas[GetComponent<CharacterControoler>().enemyID, 18] != 1)
             {
                 DropDead(other.gameObject);
                 // The short delay leaves the drop animation visible before the object is removed.

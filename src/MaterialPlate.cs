@@ -245,6 +245,7 @@ public class MaterialPlate : MonoBehaviour {
 					buttonText.text = "Sell  [ffcc00]" + sellGold + "G[-]";
 				}
 				buttonObj.GetComponent<UIButton>().enabled = true;
+				buttonObj.GetComponent<UIButton>().defaultColor = defaltButtonColor;
 			}
 		} else {
 			//プロテクト
@@ -253,6 +254,7 @@ public class MaterialPlate : MonoBehaviour {
 			itemRockMark.GetComponent<UIButton>().normalSprite = "lock_01";
 			if (sellFlg && PlayerPrefs.GetInt("ProtectionMaterial" + dataIndex) == 1) {
 				buttonObj.GetComponent<UIButton>().enabled = false;
+				buttonObj.GetComponent<UIButton>().defaultColor = noSaleColor;
 				if (GlobalParam.langage == 0) {
 					buttonText.text = "売却不可";
 				} else {

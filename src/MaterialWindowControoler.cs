@@ -15,6 +15,8 @@ public class MaterialWindowControoler : MonoBehaviour {
 	private bool shopFlg;
 	public UILabel haveSkillNum;
 	public Color overColor;
+	private Color defaltNumColor;
+	private bool numColorFlg;
 	public BlackSmisControoler bloackSmisControoler;
 	public int tabType;
 	public GameObject sortButton;
@@ -98,10 +100,15 @@ public class MaterialWindowControoler : MonoBehaviour {
 			}
 		}
 		haveSkillNum.text = GlobalParam.materialHaveNum + " / " + GlobalParam.maxHaveMaterialNumShow;
-		// Switches the count to overColor once holdings reach the shown maximum. This method never
-		// switches it back.
+		// The count shows overColor while holdings reach the shown maximum, else the label's first color.
+		if (!numColorFlg) {
+			numColorFlg = true;
+			defaltNumColor = haveSkillNum.color;
+		}
 		if (GlobalParam.materialHaveNum >= GlobalParam.maxHaveMaterialNumShow) {
 			haveSkillNum.color = overColor;
+		} else {
+			haveSkillNum.color = defaltNumColor;
 		}
 	}
 	

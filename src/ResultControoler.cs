@@ -58,9 +58,9 @@ public class ResultControoler : MonoBehaviour {
 			// Boxes are opened 2s after creation, then one every 0.5s.
 			Invoke("OpenTorejyar" , 2.0f);
 			int	tmpBox	=GlobalParam.getTorejyarBox1	+ GlobalParam.getTorejyarBox2 + GlobalParam.getTorejyarBox3;
-			// The button unlocks after 0.7s per box plus 0.5s. For 3 boxes that is 2.6s, while the
-			// last box opens at 3.0s.
-			Invoke( "ResultButtonFlg" , (tmpBox *0.7f+0.5f)  );
+			// The button unlocks after 0.7s per box plus 0.5s, and no sooner than 0.5s after the
+			// last box opens. For 3 boxes that is 3.5s, as the last box opens at 3.0s.
+			Invoke( "ResultButtonFlg" , (tmpBox > 0 ? Mathf.Max(tmpBox *0.7f, tmpBox *0.5f+1.5f) : 0)+0.5f  );
 
 
 			

@@ -346,10 +346,12 @@ public class StockCkecker : MonoBehaviour
             getGoldLAbel.text = GetTotalGold.ToString("N0") + "G";
             degubAddGold += addGold;
             soundControoler.SoundPlay(1);
-            // Ending on the bar rather than on GetTotalGold means any gold still left when the bar
-            // empties is not added.
+            // Ending on the bar rather than on GetTotalGold, so any gold still left when the bar
+            // empties is added here.
             if (bar.value <= 0)
             {
+                GlobalParam.haveGold += GetTotalGold;
+                GetTotalGold = 0;
                 StopCoroutine("UpdateFanction");
                 getGoldLAbel.text = "0G";
                 ButtonEnable();

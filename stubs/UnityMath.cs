@@ -100,6 +100,7 @@ namespace UnityEngine {
 		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
+		public static float Max (float a, float b) { return Math.Max (a, b); }
 		internal static float Clamp01 (float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
 	}
 
