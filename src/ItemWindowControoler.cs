@@ -9,6 +9,8 @@ public class ItemWindowControoler : MonoBehaviour {
 	public SoundController soundControoler;
 	public UILabel haveNumLabel;
 	public Color itemOverColor;
+	Color defaltNumColor;
+	bool numColorFlg;
 	
 	float margin = 0.4415f;
 	int tabType;
@@ -40,8 +42,14 @@ public class ItemWindowControoler : MonoBehaviour {
 		}
 		gridObj.GetComponent<UIGrid>().enabled = true;
 		haveNumLabel.text = GlobalParam.itemHaveNum + " / " + GlobalParam.maxHaveItemNumShow;
+		if(!numColorFlg){
+			numColorFlg = true;
+			defaltNumColor = haveNumLabel.color;
+		}
 		if(GlobalParam.itemHaveNum >= GlobalParam.maxHaveItemNumShow){
 			haveNumLabel.color = itemOverColor;
+		}else{
+			haveNumLabel.color = defaltNumColor;
 		}
 	}
 
