@@ -100,7 +100,8 @@ public class MaterialWindowControoler : MonoBehaviour {
 			}
 		}
 		haveSkillNum.text = GlobalParam.materialHaveNum + " / " + GlobalParam.maxHaveMaterialNumShow;
-		// The count shows overColor while holdings reach the shown maximum, else the label's first color.
+		// The count shows overColor while holdings reach the shown maximum, else the label's first
+		// color.
 		if (!numColorFlg) {
 			numColorFlg = true;
 			defaltNumColor = haveSkillNum.color;

@@ -346,8 +346,8 @@ public class StockCkecker : MonoBehaviour
             getGoldLAbel.text = GetTotalGold.ToString("N0") + "G";
             degubAddGold += addGold;
             soundControoler.SoundPlay(1);
-            // Ending on the bar rather than on GetTotalGold, so any gold still left when the bar
-            // empties is added here.
+            // The count-up ends on the bar rather than on GetTotalGold, so any gold still left when
+            // the bar empties is added here.
             if (bar.value <= 0)
             {
                 GlobalParam.haveGold += GetTotalGold;
