@@ -28,7 +28,7 @@ public class GameTests : GameTest {
 
 	static readonly Vector3 Side = new Vector3(1.2f, 0.5f, 0);
 
-	[Fact] // job 25
+	[Fact]
 	public void AFloorGoesFromTutorialToClearToTheNextFloorQuestion () {
 		Launch();
 		Assert.Contains("tyutorealTitle: Tutorial 1", Run("load Game"));
@@ -57,7 +57,7 @@ public class GameTests : GameTest {
 		Assert.Contains("== Result ==", Run("tap yesNoWindow NoButton"));
 	}
 
-	[Fact] // job 25
+	[Fact]
 	public void ALaterClearAsksAtOnceAndYesGoesAFloorDeeper () {
 		Floor();
 		PlayerPrefs.SetInt("TrainingTyutorealFlg2", 1);
@@ -79,7 +79,7 @@ public class GameTests : GameTest {
 		Assert.Equal(100, Player.HP);
 	}
 
-	[Fact] // job 26
+	[Fact]
 	public void SwipesMoveThePlayerInsideTheScrollingBandAndAFallKillsIt () {
 		Floor();
 		PlayerPrefs.SetInt("SlowMode", 1);
@@ -107,7 +107,7 @@ public class GameTests : GameTest {
 		Assert.Equal(0, GlobalParam.getGold);
 	}
 
-	[Fact] // job 27
+	[Fact]
 	public void CameraAndBackgroundScrollAndSortersSetDepthOnce () {
 		Floor();
 		Run("wait 1");
@@ -126,7 +126,7 @@ public class GameTests : GameTest {
 		Assert.InRange(T("MainCamera").position.y, 0.72f, 0.76f);
 	}
 
-	[Fact] // job 28
+	[Fact]
 	public void EnemiesMoveFallAndTheBossHoldsTheClearUntilItDies () {
 		Floor();
 		Run("wait 0.5");
@@ -217,7 +217,7 @@ public class GameTests : GameTest {
 		}
 	}
 
-	[Fact] // job 29
+	[Fact]
 	public void ThePlayerFiresAVolleyUpThatHurtsTheEnemyItHits () {
 		Floor();
 		Get<EnemyControoler>("enemy0").moveSpeed = 0;
@@ -240,7 +240,7 @@ public class GameTests : GameTest {
 		Assert.Equal(y - 0.3f, down.transform.position.y, 2);
 	}
 
-	[Fact] // job 29: a volley that starts inside an enemy
+	[Fact] // a volley that starts inside an enemy
 	public void AVolleyFiredPointBlankHitsToo () {
 		Floor();
 		Get<EnemyControoler>("enemy0").moveSpeed = 0;
@@ -271,7 +271,7 @@ public class GameTests : GameTest {
 		Assert.Equal(stays, shot != null);
 	}
 
-	[Fact] // job 30
+	[Fact]
 	public void ThePlayerTakesTheSpikeAndAChestAndFallsInTheArenaKeepingTheGold () {
 		Floor();
 		GlobalParam.areanaFlg = true;
@@ -295,7 +295,7 @@ public class GameTests : GameTest {
 		Assert.Equal(1, GlobalParam.getTorejyarBox3);
 	}
 
-	[Fact] // job 31
+	[Fact]
 	public void HealItemsBobUpSinkAwayAndHealOnTouch () {
 		Floor();
 		float y = T("healItem0").position.y;
@@ -330,7 +330,7 @@ public class GameTests : GameTest {
 		Assert.Equal(hp, Player.HP);
 	}
 
-	[Fact] // job 32
+	[Fact]
 	public void AMineEnemyDropsACrystalThatThePlayerPicksUp () {
 		Floor();
 		GlobalParam.materialDansionFlg = true;
@@ -355,7 +355,7 @@ public class GameTests : GameTest {
 		Assert.True(cristal == null);
 	}
 
-	[Fact] // job 24: the ultimate dungeon's chests become stars
+	[Fact] // the ultimate dungeon's chests become stars
 	public void AnUltimateEnemyDropsAChestThatTheResultTurnsIntoAStar () {
 		Floor();
 		GlobalParam.altimateDansionFlg = true;
@@ -373,7 +373,7 @@ public class GameTests : GameTest {
 		Assert.NotNull(Engine.Find("Star(Clone)"));
 	}
 
-	[Fact] // job 33
+	[Fact]
 	public void StairsTakeThePlayerToTheirPoint () {
 		Floor();
 		Run("wait 0.05");
@@ -397,7 +397,7 @@ public class GameTests : GameTest {
 		return look + Array.IndexOf(w.wetherMaterials, w.wetherMaterial.material);
 	}
 
-	[Fact] // job 34
+	[Fact]
 	public void AfterAClearTheWeatherSetsItsBonusesAndItsSky () {
 		Floor(1);
 		Run("wait 0.05");

@@ -5,7 +5,7 @@ using Xunit;
 using static HomeTests;
 
 /// <summary>
-/// Issue 5's rules on the Home side.
+/// The rules behind the Home scene's windows.
 /// </summary>
 public class HomeRuleTests : GameTest {
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-23: the Home scene, one test each.
+/// The Home scene: the menu and each of its windows.
 /// </summary>
 public class HomeTests : GameTest {
 
@@ -30,7 +30,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job01_LaterLaunchShowsStatsScoreAndTheSocialWindowOnce () {
+	public void LaterLaunchShowsStatsScoreAndTheSocialWindowOnce () {
 		Save("ClearDansion=11", "BestScore=42");
 		PlayerPrefs.SetString("HaveGold", "4321");
 		string s = Launch();
@@ -42,7 +42,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job02_TutorialZeroPagesToItsEndAndFreesTheMenu () {
+	public void TutorialZeroPagesToItsEndAndFreesTheMenu () {
 		Later("TrainingTyutorealFlg0=0");
 		Assert.Contains("tyutorealTitle: About this game", Run("wait 3.6"));
 		Assert.Contains("tyutorealText: Strengthen", Run("wait 1", "tap tyutorealWindow TyutorealButton"));
@@ -53,7 +53,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job03_HelpListsTitlesPagesATopicAndLinksThePrivacyPolicy () {
+	public void HelpListsTitlesPagesATopicAndLinksThePrivacyPolicy () {
 		Later();
 		Assert.Contains("helpTitle11: About the Ultimate Dungeon", Run("tap MainControoler OpenHelpWindow"));
 		Assert.Contains("tyutorealTitle: About treasure level", Run("tap helpWindow Help0Button"));
@@ -67,7 +67,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job04_NoticeShowsTextBySoundAndLanguageAndCloses () {
+	public void NoticeShowsTextBySoundAndLanguageAndCloses () {
 		Later();
 		string s = Run("tap MainControoler OpenWarpButton");
 		Assert.Contains("arratText: You cannot enter the Special Dungeon yet.", s);
@@ -79,7 +79,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job05_TeamWindowShowsTheEquipment () {
+	public void TeamWindowShowsTheEquipment () {
 		Later();
 		string s = Run("tap MainControoler OpenTeamWindow");
 		Assert.Contains("weaponNameLabel: Wooden Staff", s);
@@ -88,7 +88,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job06_RankingOpensTheLeaderboardAndCloses () {
+	public void RankingOpensTheLeaderboardAndCloses () {
 		Later();
 		Assert.Contains("> leaderboard", Run("tap MainControoler OpenRankingWindow"));
 		Assert.True(On("rankingWindow"));
@@ -97,7 +97,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job07_DungeonListOffersEveryThirdFloor () {
+	public void DungeonListOffersEveryThirdFloor () {
 		Later("ClearDansion=6");
 		string s = Run("tap MainControoler OpenDansionWindow");
 		Assert.Contains("Start from floor 1\n", s);
@@ -108,7 +108,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job08_DungeonChangeAsksYesNo9 () {
+	public void DungeonChangeAsksYesNo9 () {
 		Later();
 		PlayerPrefs.SetInt("HaveStar", 60);
 		Assert.Contains("yesNoText: Use [ffcc00]x0[-] power stars for Potential Awakens?", Run("tap MainControoler OpenDansionChangeWindow"));
@@ -118,7 +118,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job09_CollectionListsEveryItem () {
+	public void CollectionListsEveryItem () {
 		Later();
 		Assert.Contains("Knight Shield  RARE", Run("tap MainControoler OpenColectionWindow"));
 		Assert.Contains("> sound se3", Run("tap MainControoler CloseColectionWindow"));
@@ -126,7 +126,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job10_OptionsOpenAndClose () {
+	public void OptionsOpenAndClose () {
 		Later();
 		Run("tap MainControoler OpenOptionWindow");
 		Assert.True(On("optionWindow"));
@@ -135,7 +135,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job11_SellsAnItemAndAnUnlockedMaterial () {
+	public void SellsAnItemAndAnUnlockedMaterial () {
 		Save();
 		GetState.AddItemData(1);
 		GetState.AddMaterialData(0, 0);
@@ -155,7 +155,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job12_LevelUpPaysTheCostAndRaisesTheLevel () {
+	public void LevelUpPaysTheCostAndRaisesTheLevel () {
 		Save();
 		PlayerPrefs.SetString("HaveGold", "1000");
 		Launch();
@@ -167,7 +167,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job13_SpDungeonListOpensAndCloses () {
+	public void SpDungeonListOpensAndCloses () {
 		Later("WarpGateOpen", "TrainingTyutorealFlg4");
 		Assert.Contains("OpenAreanaButtonLabel: Arena", Run("tap MainControoler OpenWarpButton"));
 		Run("tap MainControoler CloseWarpButton");
@@ -175,7 +175,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job14_ArenaAsksAndLoadsTheGameInArenaMode () {
+	public void ArenaAsksAndLoadsTheGameInArenaMode () {
 		Later("WarpGateOpen", "TrainingTyutorealFlg4", "TrainingTyutorealFlg5");
 		Assert.Contains("yesNoText: Enter the arena?", Run("tap MainControoler OpenWarpButton", "tap OpenAreanaButton OpenAreanaButton"));
 		Assert.Contains("== Game ==", Run("tap yesNoWindow YesButton"));
@@ -183,7 +183,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job15_MineShowsTutorial7ThenAsksAndLoadsTheGame () {
+	public void MineShowsTutorial7ThenAsksAndLoadsTheGame () {
 		Later("WarpGateOpen", "TrainingTyutorealFlg4", "BlackSmisOpen");
 		Assert.Contains("tyutorealTitle: About the mine", Run("tap MainControoler OpenWarpButton", "tap OpenMaterialDungeonButton OpenMaterialDungeonButton", "wait 1"));
 		string s = "";
@@ -196,7 +196,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job16_UltimateDungeonIsRefusedUntilOpenThenLoads () {
+	public void UltimateDungeonIsRefusedUntilOpenThenLoads () {
 		Later("WarpGateOpen", "TrainingTyutorealFlg4", "TrainingTyutorealFlg8");
 		Assert.Contains("reach floor 120", Run("tap MainControoler OpenWarpButton", "tap OpenAltimateDungenWindow OpenAltimateDungenWindow"));
 		PlayerPrefs.SetInt("OpenAltimataDungeon", 1);
@@ -206,7 +206,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job17_BlacksmithWindowOpensAndCloses () {
+	public void BlacksmithWindowOpensAndCloses () {
 		Later("BlackSmisOpen", "TrainingTyutorealFlg6");
 		Run("tap MainControoler OpenBlackSmisWindow");
 		Assert.True(On("blackSmisWindow"));
@@ -215,7 +215,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job18_EquipsAMaterialOnAWeapon () {
+	public void EquipsAMaterialOnAWeapon () {
 		Save("BlackSmisOpen", "TrainingTyutorealFlg6");
 		GetState.AddMaterialData(0, 0);
 		Launch();
@@ -230,7 +230,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job19_ResetsAWeaponsMaterials () {
+	public void ResetsAWeaponsMaterials () {
 		Later("BlackSmisOpen", "TrainingTyutorealFlg6");
 		PlayerPrefs.SetString("ItemData0", "0,0,0,5,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1");
 		Run("tap MainControoler OpenBlackSmisWindow", "tap MainControoler OpenBlackSmisResetWindow");
@@ -242,7 +242,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job20_PowerUpSpendsStarsAndShowsTheNextLevel () {
+	public void PowerUpSpendsStarsAndShowsTheNextLevel () {
 		Later("OpenAltimataDungeon", "TrainingTyutorealFlg9", "HaveStar=60");
 		string s = Run("tap MainControoler OpenPowerUPWindow");
 		Assert.Contains("plateTitle2: Vitality Awakens Lv.1", s);
@@ -256,7 +256,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job21_StockPaysGoldOpensChestsAndSchedulesTheNotification () {
+	public void StockPaysGoldOpensChestsAndSchedulesTheNotification () {
 		Later("TrainingTyutorealFlg3");
 		HomeRuleTests.Ago(90);
 		Assert.Contains("getGoldLAbel: 500G", Run("tap stockCheker ShowGetSomething"));
@@ -272,7 +272,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job22_CastleRankingShowsMedalsAndPostsWhenSignedIn () {
+	public void CastleRankingShowsMedalsAndPostsWhenSignedIn () {
 		Later("TotalMedal=7", "Sinin");
 		string s = Run("tap cassle OpenRankingWindow");
 		Assert.Contains("rankingMedalLabel: 7 Medal", s);
@@ -284,7 +284,7 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void Job23_MenuLockDisablesEveryMenuButton () {
+	public void MenuLockDisablesEveryMenuButton () {
 		Later("TrainingTyutorealFlg0=0");
 		Run("wait 3.6", "tap tyutorealWindow AnenableMenuButton");
 		TyutorealWindow t = Get<TyutorealWindow>("tyutorealWindow");

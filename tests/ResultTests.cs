@@ -22,7 +22,7 @@ public class ResultTests : GameTest {
 		return screen.Split('\n').Count(l => l.StartsWith(text));
 	}
 
-	[Fact] // job 24
+	[Fact]
 	public void ResultCountsTheGoldOpensTheChestsOneByOneAndGoesHome () {
 		Assert.Contains("goldLabel: 50", Result(250, 2, 1, 0));
 		Assert.Equal("1250", PlayerPrefs.GetString("HaveGold"));
@@ -44,7 +44,7 @@ public class ResultTests : GameTest {
 		Assert.Contains("goldLabel: 1,250G", home);
 	}
 
-	[Fact] // job 24
+	[Fact]
 	public void UltimateDungeonShowsStarsAndTheirPlate () {
 		PlayerPrefs.SetInt("HaveStar", 5);
 		Result(0, 2, 1, 4, "ultimate");
@@ -75,7 +75,7 @@ public class ResultTests : GameTest {
 		Assert.Contains("goldLabel: " + kept, Run("wait 1"));
 	}
 
-	[Fact] // job 24: after the mine the chests hold materials
+	[Fact] // after the mine the chests hold materials
 	public void MineChestsHoldMaterials () {
 		Result(0, 1, 0, 0, "mine");
 		string screen = Run("wait 2.1");
