@@ -25,7 +25,6 @@ public static partial class Host {
 		plate.ProtectColor = Colors(3)[1];
 		plate.noSaleColor = Colors(3)[2];
 		go.SetActive(active);
-		go.SetActive(active);
 		return plate;
 	}
 
@@ -40,7 +39,6 @@ public static partial class Host {
 		plate.buttonText = button.GetComponentInChildren<UILabel>();
 		plate.FlameColor = Colors(6);
 		go.SetActive(active);
-		go.SetActive(active);
 		return plate;
 	}
 
@@ -52,7 +50,6 @@ public static partial class Host {
 		GameObject button = Button("buttonObj", go, "");
 		plate.buttonText = button.GetComponentInChildren<UILabel>();
 		plate.FlameColor = Colors(6);
-		go.SetActive(active);
 		go.SetActive(active);
 		return plate;
 	}
