@@ -59,7 +59,7 @@ public class CharacterControoler : MonoBehaviour {
 		BoxCollider box = GetComponentInChildren<BoxCollider>();
 		float side = playerFlg ? 1 : -1;
 		Vector3 pos = box.transform.position + new Vector3(0, side * (box.size.y * box.transform.localScale.y * 0.5f + 0.3f), 0);
-		GameObject obj = Instantiate(bulletGrupe, pos, bulletGrupe.transform.rotation) as GameObject;
+		GameObject obj = Instantiate(bulletGrupe, pos, bulletGrupe.transform.rotation);
 		BulletGrupeControoler grupe = obj.GetComponent<BulletGrupeControoler>();
 		grupe.playerFlg = playerFlg;
 		grupe.moveSpeed = shotMoveSpeed;
@@ -77,7 +77,7 @@ public class CharacterControoler : MonoBehaviour {
 		if(deadFlg)
 			return;
 		GameObject effectObj = gameControoler.battleView.effect[type];
-		GameObject exploImage = Instantiate(effectObj, pos, effectObj.transform.rotation) as GameObject;
+		GameObject exploImage = Instantiate(effectObj, pos, effectObj.transform.rotation);
 		Destroy(exploImage, 1.0f);
 		HP -= damage;
 		if(HP <= 0){
@@ -135,10 +135,10 @@ public class CharacterControoler : MonoBehaviour {
 			rearty = 1;
 		}
 		if(GlobalParam.materialDansionFlg){
-			GameObject cristal = Instantiate(cristalPrefab, transform.position, cristalPrefab.transform.rotation) as GameObject;
+			GameObject cristal = Instantiate(cristalPrefab, transform.position, cristalPrefab.transform.rotation);
 			cristal.GetComponent<CristalObj>().InstanceTrejyrBox(rearty);
 		}else{
-			GameObject box = Instantiate(torejyarBoxPrefab, transform.position, torejyarBoxPrefab.transform.rotation) as GameObject;
+			GameObject box = Instantiate(torejyarBoxPrefab, transform.position, torejyarBoxPrefab.transform.rotation);
 			box.GetComponent<TorejyarBox>().dropRearity = rearty;
 		}
 	}

@@ -60,7 +60,7 @@ public class ColliderCheck : MonoBehaviour
 		else if (other.gameObject.tag == "Spike")
 		{
 			// Spike damage is 15% of max HP, truncated, e.g. 200 max HP gives 30.
-			charactorControoler.SetDamage((int)((float)GlobalParam.PlayerMaxHP * 0.15f), 1, gameObject.transform.position);
+			charactorControoler.SetDamage((int)(GlobalParam.PlayerMaxHP * 0.15f), 1, gameObject.transform.position);
 		}
 	}
 }

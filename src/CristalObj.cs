@@ -32,7 +32,7 @@ public class CristalObj : MonoBehaviour
 		// again.
 		torejyarBoxMoveFlg = true;
 		GetComponent<TweenScale>().enabled = true;
-		GameObject effCopyObj = (GameObject)Instantiate(hideEff, gameObject.transform.position, hideEff.transform.rotation);
+		GameObject effCopyObj = Instantiate(hideEff, gameObject.transform.position, hideEff.transform.rotation);
 		// Rarities outside 0 to 2 add to no counter but still lower the level.
 		switch(dropRearity)
 		{

@@ -17,7 +17,7 @@ public class DansionSelectController : MonoBehaviour {
 		// Floor 1 and then one shortcut every 3 cleared floors.
 		int clearNum = PlayerPrefs.GetInt("ClearDansion");
 		for(int id = 0; id <= clearNum; id += 3){
-			GameObject plateObj = (GameObject)Instantiate(generatePlate);
+			GameObject plateObj = Instantiate(generatePlate);
 			plateObj.SetActive(true);
 			plateObj.name = "DansionPlate" + id;
 			plateObj.transform.parent = gridObj.transform;

@@ -323,7 +323,7 @@ public class EnemyControoler : MonoBehaviour
                         // Rotates up by rad degrees about -Z, that is clockwise, so the enemy
                         // travels in a straight tilted line; wall hits flip moveXSide to reverse
                         // along it.
-                        Vector3 pos4 = Quaternion.AngleAxis((float)rad, -Vector3.forward) * Vector3.up * moveXSide * moveSpeed * Time.deltaTime + _transForm.position;
+                        Vector3 pos4 = Quaternion.AngleAxis(rad, -Vector3.forward) * Vector3.up * moveXSide * moveSpeed * Time.deltaTime + _transForm.position;
                         _transForm.position = pos4;
                         break;
                     //プレイヤー狙い移動
@@ -338,7 +338,7 @@ public class EnemyControoler : MonoBehaviour
                         // Same tilted step as type 4, but signed by moveYSide; when the enemy goes
                         // below minY or reaches maxY a new tilt is drawn and the vertical sense
                         // flips.
-                        Vector3 pos6 = Quaternion.AngleAxis((float)rad, -Vector3.forward) * Vector3.up * moveYSide * moveSpeed * Time.deltaTime + _transForm.position;
+                        Vector3 pos6 = Quaternion.AngleAxis(rad, -Vector3.forward) * Vector3.up * moveYSide * moveSpeed * Time.deltaTime + _transForm.position;
                         _transForm.position = pos6;
                         if (GlobalParam.minY > _transForm.position.y)
                         {
@@ -410,7 +410,7 @@ public class EnemyControoler : MonoBehaviour
                             GameObject effectObj = GetComponent<CharacterControoler>().gameControoler.battleView.effect[2];
                             GameObject exploImage = Instantiate(effectObj,
                                                     transform.position,
-                                                    effectObj.transform.rotation) as GameObject;
+                                                    effectObj.transform.rotation);
                             Destroy(exploImage, 2.0f);
                         }
                         break;
@@ -528,7 +528,7 @@ public class EnemyControoler : MonoBehaviour
                             GameObject effectObj = GetComponent<CharacterControoler>().gameControoler.battleView.effect[2];
                             GameObject exploImage = Instantiate(effectObj,
                                                     transform.position,
-                                                    effectObj.transform.rotation) as GameObject;
+                                                    effectObj.transform.rotation);
                             Destroy(exploImage, 2.0f);
                         }
                         break;

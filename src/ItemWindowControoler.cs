@@ -28,7 +28,7 @@ public class ItemWindowControoler : MonoBehaviour {
 		GetState.GetItemData(-1);
 		GlobalParam.itemHaveNum = GetState.haveItemDataList.Count;
 		for(int i = 0; i < GetState.haveItemDataList.Count; i++){
-			GameObject plateObj = (GameObject)Instantiate(generatePlate);
+			GameObject plateObj = Instantiate(generatePlate);
 			plateObj.SetActive(true);
 			plateObj.name = "ItemPlate" + i;
 			plateObj.transform.parent = gridObj.transform;

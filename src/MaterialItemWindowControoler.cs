@@ -73,8 +73,7 @@ public class MaterialItemWindowControoler : MonoBehaviour {
 		// Each plate sits i × margin below startPlate, so the seventh plate is 6 × 0.4415 = 2.649
 		// units down.
 		for (int c = 0;c < GetState.haveItemDataList.Count; c++){
-			GameObject generateActor = null;
-			generateActor = GameObject.Instantiate(generatePlate)as GameObject;
+			GameObject generateActor = GameObject.Instantiate(generatePlate);
 			generateActor.transform.parent = gridObj.transform;
 			generateActor.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 			//インスタンス座標

@@ -56,7 +56,7 @@ public class MaterialWindowControoler : MonoBehaviour {
 			GameObject plateObj = null;
 			// At most six plates are made, because the loop breaks once num passes 5. This matches
 			// MaterialPlate.skipCount. Fewer items make fewer plates.
-			plateObj = (GameObject)Instantiate(generatePlate);
+			plateObj = Instantiate(generatePlate);
 			if (shopFlg) {
 				plateObj.transform.parent = gridObj2.transform;
 			} else {

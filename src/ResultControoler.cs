@@ -125,7 +125,7 @@ public class ResultControoler : MonoBehaviour {
 
 
 	private void	InstanceTorejyarBox(int rearty){
-		GameObject	tmpObj	= (GameObject)Instantiate(torejyarBox);
+		GameObject	tmpObj	= Instantiate(torejyarBox);
 		tmpObj.transform.parent	= grid.transform;
 		tmpObj.transform.localScale	= new Vector3(1,1,1);
 		tmpObj.GetComponent<TorejyarBoxSprite>().dropRearity = rearty;
@@ -136,7 +136,7 @@ public class ResultControoler : MonoBehaviour {
 	}
 
 	private void	InstanceStar(){
-		GameObject	tmpObj	= (GameObject)Instantiate(starObj[0]);
+		GameObject	tmpObj	= Instantiate(starObj[0]);
 		tmpObj.transform.parent	= grid.transform;
 		tmpObj.transform.localScale	= new Vector3(1,1,1);
 		grid.GetComponent<UIGrid>().enabled = true;
@@ -145,7 +145,7 @@ public class ResultControoler : MonoBehaviour {
 	}
 
 	private void	InstanceBigStar(){
-		GameObject	tmpObj	= (GameObject)Instantiate(starObj[1]);
+		GameObject	tmpObj	= Instantiate(starObj[1]);
 		tmpObj.transform.parent	= grid.transform;
 		tmpObj.transform.localScale	= new Vector3(1,1,1);
 		grid.GetComponent<UIGrid>().enabled = true;
