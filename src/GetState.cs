@@ -39,9 +39,9 @@ public static class GetState {
 			if(!PlayerPrefs.HasKey("ItemData" + i) || i == PlayerPrefs.GetInt("UnitItem0_0") || i == PlayerPrefs.GetInt("UnitItem0_1")){
 				continue;
 			}
-			int[] d = ItemIndexData(i);
-			if(kind == -1 || ItemData.ItemDatas[d[0], 17] == kind){
-				haveItemDataList.Add(new ItemDataList(d[0],d[1],d[2],d[3],d[4],d[5],d[6],d[7],d[8],d[9],d[10],d[11],d[12],d[13],i));
+			int[] data = ItemIndexData(i);
+			if(kind == -1 || ItemData.ItemDatas[data[0], 17] == kind){
+				haveItemDataList.Add(new ItemDataList(data[0],data[1],data[2],data[3],data[4],data[5],data[6],data[7],data[8],data[9],data[10],data[11],data[12],data[13],i));
 			}
 		}
 	}
@@ -50,8 +50,8 @@ public static class GetState {
 		HaveSkillDataList.Clear();
 		for(int i = 0; i < PlayerPrefs.GetInt("SkillNum"); i++){
 			if(PlayerPrefs.HasKey("SkillData" + i)){
-				int[] d = SkillIndexData(i);
-				HaveSkillDataList.Add(new SkillDataList(d[0], d[1], d[2], i));
+				int[] data = SkillIndexData(i);
+				HaveSkillDataList.Add(new SkillDataList(data[0], data[1], data[2], i));
 			}
 		}
 	}
@@ -60,8 +60,8 @@ public static class GetState {
 		HaveMaterialDataList.Clear();
 		for(int i = 0; i < PlayerPrefs.GetInt("MaterialNum"); i++){
 			if(PlayerPrefs.HasKey("MaterialData" + i)){
-				int[] d = MaterialIndexData(i);
-				HaveMaterialDataList.Add(new SkillDataList(d[0], d[2], d[3], i));
+				int[] data = MaterialIndexData(i);
+				HaveMaterialDataList.Add(new SkillDataList(data[0], data[2], data[3], i));
 			}
 		}
 	}

@@ -27,10 +27,9 @@ public class ItemPlate : MonoBehaviour {
 	public void InstancePlate(int _dataIndex, bool _shopFlg, int _plateType, int _pos, int _unitIndex){
 		dataIndex = _dataIndex;
 		plateType = _plateType;
-		// x[0] is the item ID and x[1] the rarity.
-		int[] x = GetState.ItemIndexData(dataIndex);
-		itemID = x[0];
-		itemRearty = x[1];
+		int[] data = GetState.ItemIndexData(dataIndex);
+		itemID = data[0];
+		itemRearty = data[1];
 		sellGold = ItemData.ItemDatas[itemID,1];
 		itemIcon.spriteName = "item_Icon_" + itemID;
 		if(GlobalParam.langage == 0){

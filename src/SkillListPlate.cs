@@ -13,15 +13,14 @@ public class SkillListPlate : MonoBehaviour {
 
 	public void InstancePlate(int skillIndex, int pos, int index){
 		skillPos = pos;
-		// x[0] is the magic ID and x[1] the rarity.
-		int[] x = GetState.SkillIndexData(skillIndex);
+		int[] data = GetState.SkillIndexData(skillIndex);
 		if(GlobalParam.langage == 0){
-			itemNameLabel.text = SkillData.SkillNameJp[x[0]];
+			itemNameLabel.text = SkillData.SkillNameJp[data[0]];
 		}else{
-			itemNameLabel.text = SkillData.SkillNameEn[x[0]];
+			itemNameLabel.text = SkillData.SkillNameEn[data[0]];
 		}
-		raretyLabel.text = raretyName[x[1]];
-		raretyLabel.color = FlameColor[x[1]];
+		raretyLabel.text = raretyName[data[1]];
+		raretyLabel.color = FlameColor[data[1]];
 		if(skillPos == -1){
 			buttonText.text = "CLOSE";
 		}

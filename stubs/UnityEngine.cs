@@ -439,26 +439,26 @@ namespace UnityEngine {
 		// ---- physics ----
 		struct Box { public Component c; public float x, y, hx, hy; }
 		static void Physics () {
-			List<Box> b3 = new List<Box> (), b2 = new List<Box> ();
+			List<Box> boxes3D = new List<Box> (), boxes2D = new List<Box> ();
 			foreach (GameObject g in objects) {
 				if (!g.activeInHierarchy) continue;
 				foreach (Component c in g.comps) {
 					BoxCollider bc = c as BoxCollider;
 					BoxCollider2D bc2 = c as BoxCollider2D;
-					if (bc != null && bc.enabled) b3.Add (MakeBox (c, bc.center, bc.size));
-					if (bc2 != null && bc2.enabled) b2.Add (MakeBox (c, Vector3.zero, bc2.size));
+					if (bc != null && bc.enabled) boxes3D.Add (MakeBox (c, bc.center, bc.size));
+					if (bc2 != null && bc2.enabled) boxes2D.Add (MakeBox (c, Vector3.zero, bc2.size));
 				}
 			}
 			HashSet<long> cur = new HashSet<long> ();
 			List<Action> hits = new List<Action> ();
-			foreach (KeyValuePair<Component, Component> p in Overlaps (b3, cur)) {
+			foreach (KeyValuePair<Component, Component> p in Overlaps (boxes3D, cur)) {
 				Collider a = (Collider)p.Key, b = (Collider)p.Value;
 				if (a.isTrigger || b.isTrigger)
 					hits.Add (() => { Deliver (a.go, "OnTriggerEnter", b, true); Deliver (b.go, "OnTriggerEnter", a, true); });
 				else
 					hits.Add (() => { Deliver (a.go, "OnCollisionEnter", new Collision (b), true); Deliver (b.go, "OnCollisionEnter", new Collision (a), true); });
 			}
-			foreach (KeyValuePair<Component, Component> p in Overlaps (b2, cur)) {
+			foreach (KeyValuePair<Component, Component> p in Overlaps (boxes2D, cur)) {
 				Collider2D a = (Collider2D)p.Key, b = (Collider2D)p.Value;
 				if (a.isTrigger || b.isTrigger)
 					hits.Add (() => { Deliver (a.go, "OnTriggerEnter2D", b, true); Deliver (b.go, "OnTriggerEnter2D", a, true); });
