@@ -53,10 +53,9 @@ public class MaterialWindowControoler : MonoBehaviour {
 		}
 		
 		for(int x=0; x<GetState.HaveMaterialDataList.Count; x++) {
-			GameObject plateObj = null;
 			// At most six plates are made, because the loop breaks once num passes 5. This matches
 			// MaterialPlate.skipCount. Fewer items make fewer plates.
-			plateObj = Instantiate(generatePlate);
+			GameObject plateObj = Instantiate(generatePlate);
 			if (shopFlg) {
 				plateObj.transform.parent = gridObj2.transform;
 			} else {
